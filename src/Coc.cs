@@ -10,7 +10,7 @@ using Holoville.HOTween.Plugins;
 public class Coc : MonoBehaviour
 {
     /// <summary>
-    /// Static and never reset here, so the count of full cups carries over if the scene reloads.
+    /// Static, so it is shared by every cup and reset to zero whenever any cup starts.
     /// </summary>
     private static int dem;
     public GameObject effect;
@@ -20,6 +20,7 @@ public class Coc : MonoBehaviour
 	void Start ()
     {
         check = false;
+        dem = 0;
 	}
 	
 	// Update is called once per frame

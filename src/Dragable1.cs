@@ -95,7 +95,7 @@ public class Dragable1 : MonoBehaviour {
 		}
 		else
 		{
-			DelayTime();	
+			StartCoroutine (DelayTime());
 		}
 		
 	}

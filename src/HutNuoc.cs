@@ -15,7 +15,7 @@ public class HutNuoc : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
-		
+        dem = 0;
 	}
 	
 	// Update is called once per frame
@@ -24,7 +24,8 @@ public class HutNuoc : MonoBehaviour
 	    
 	}
     /// <summary>
-    /// Static, so the count is shared across all straws and never reset here.
+    /// Static, so the count is shared across all straws and reset to zero whenever any straw
+    /// starts.
     /// </summary>
     static int dem;
     static bool check;

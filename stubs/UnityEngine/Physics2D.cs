@@ -84,8 +84,8 @@ namespace UnityEngine
         static void Message((Collider2D a, Collider2D b) pair, string message)
         {
             if (!pair.a.Eligible || !pair.b.Eligible) return;
-            Engine.Send(pair.a.gameObject, message, pair.b, false);
-            if (pair.a.Eligible && pair.b.Eligible) Engine.Send(pair.b.gameObject, message, pair.a, false);
+            Engine.Send(pair.a.gameObject, message, pair.b);
+            if (pair.a.Eligible && pair.b.Eligible) Engine.Send(pair.b.gameObject, message, pair.a);
         }
 
         static bool Contains(Collider2D c, Vector2 p)
