@@ -45,7 +45,7 @@ namespace UnityEngine
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             foreach (var pair in map)
-                if (pair.Key is Component from) CopyFields(from, (Component)pair.Value, map);
+                if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
             if (copy.activeInHierarchy) Engine.Activated(copy);
             return original is GameObject ? copy : map[original];
         }
@@ -76,7 +76,7 @@ namespace UnityEngine
             {
                 bool engine = t.Namespace != null && t.Namespace.StartsWith("UnityEngine");
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (engine || f.IsPublic) f.SetValue(to, Remap(f.GetValue(from), map));
+                    if ((engine || f.IsPublic) && !f.IsInitOnly) f.SetValue(to, Remap(f.GetValue(from), map));
             }
         }
 
