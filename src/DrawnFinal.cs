@@ -228,9 +228,9 @@ public class DrawnFinal : MonoBehaviour {
                 inReset = false;
             }
 
-            // The work area is the stroke's bounding box grown by R on each side and kept inside
-            // the texture.
-            float sizeBrush = R;
+            // The work area is the stroke's bounding box grown by R (3R for BIGCO) on each side and
+            // kept inside the texture.
+            float sizeBrush = mode == MODE.BIGCO ? R * 3 : R;
 
             int clampYMin = (int)Mathf.Clamp(Mathf.Min(from.y, to.y) - (sizeBrush), 0, eraseTex.height);
             int clampXMin = (int)Mathf.Clamp(Mathf.Min(from.x, to.x) - (sizeBrush), 0, eraseTex.width);
