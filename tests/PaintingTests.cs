@@ -86,6 +86,30 @@ public class PaintingTests : SceneTest
     }
 
     [Fact]
+    public void PaintModes_AddTextStampsItsVisiblePixels_SevelChangesColour_BoundModesPaintEdgeRings()
+    {
+        var stamp = Picture(DrawnFinal.MODE.ADDTEXT, Filled(Color.white), x: -4.5f);
+        stamp.muc = Filled(new Color(0, 1, 0));
+        stamp.muc.SetPixel(0, 0, new Color(0, 0, 0, 0));
+        var sevel = Picture(DrawnFinal.MODE.SEVEL, Filled(Color.white), x: -1.5f);
+        var yellow = Picture(DrawnFinal.MODE.YELLOWBOUND, Filled(Color.white), x: 1.5f);
+        var rings = Picture(DrawnFinal.MODE.INVISIONBOUND, Filled(Color.white), x: 4.5f);
+        Engine.Frame();
+        Stroke(-4.5f, -4.5f, 0);
+        Assert.Equal(new Color(0, 1, 0), Pixel(stamp, 50, 50));
+        Assert.Equal(Color.white, Pixel(stamp, 25, 25));
+        Assert.Equal(Color.white, Pixel(stamp, 80, 80));
+        Assert.NotEqual(red, sevel.myColor);
+        Stroke(1.1f, 1.9f, 0);
+        Assert.Equal(red, Pixel(yellow, 50, 45));
+        Assert.Equal(Color.yellow, Pixel(yellow, 50, 54));
+        Stroke(4.1f, 4.9f, 0);
+        Assert.Equal(red, Pixel(rings, 50, 45));
+        Assert.Equal(new Color(1.1f, 0.1f, 0.1f, 0.8f), Pixel(rings, 50, 49));
+        Assert.Equal(new Color(1.2f, 0.2f, 0.2f, 0.5f), Pixel(rings, 50, 54));
+    }
+
+    [Fact]
     public void ColorDesCompare_MatchesUnderAnRgbDistanceOfATenth_IgnoringAlpha()
     {
         Assert.True(ColorDes.Compare(new Color(0.5f, 0.5f, 0.5f, 1), new Color(0.55f, 0.55f, 0.55f, 0)));
