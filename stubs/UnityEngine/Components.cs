@@ -54,8 +54,7 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, rect = rect }; }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture }; }
     }
 
     /// <summary>Pixels kept row by row from the bottom; a block outside the picture is refused.</summary>
@@ -173,8 +172,7 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         internal static readonly Dictionary<string, int> values = new Dictionary<string, int>();
-        public static int GetInt(string key) { return GetInt(key, 0); }
-        public static int GetInt(string key, int defaultValue) { return values.TryGetValue(key, out var v) ? v : defaultValue; }
+        public static int GetInt(string key) { return values.TryGetValue(key, out var v) ? v : 0; }
         public static void SetInt(string key, int value) { values[key] = value; }
     }
 

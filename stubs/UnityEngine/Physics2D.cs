@@ -121,8 +121,6 @@ namespace UnityEngine
                 Vector2 p = edge.Point(i), q = edge.Point(i + 1);
                 if (other is CircleCollider2D circle && (Nearest(p, q, circle.Center) - circle.Center).magnitude < circle.WorldRadius) return true;
                 if (other is BoxCollider2D box && SegmentHitsBox(p, q, box)) return true;
-                if (other is EdgeCollider2D e)
-                    for (int j = 0; j + 1 < e.points.Length; j++) if (SegmentsCross(p, q, e.Point(j), e.Point(j + 1))) return true;
             }
             return false;
         }
@@ -148,13 +146,6 @@ namespace UnityEngine
                 t1 = Math.Min(t1, Math.Max(a, b));
             }
             return t0 <= t1;
-        }
-
-        static bool SegmentsCross(Vector2 a, Vector2 b, Vector2 c, Vector2 d)
-        {
-            float Cross(Vector2 u, Vector2 v) { return u.x * v.y - u.y * v.x; }
-            float d1 = Cross(b - a, c - a), d2 = Cross(b - a, d - a), d3 = Cross(d - c, a - c), d4 = Cross(d - c, b - c);
-            return d1 * d2 <= 0 && d3 * d4 <= 0;
         }
     }
 }
