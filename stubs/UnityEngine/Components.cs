@@ -146,7 +146,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-        public static float time { get; internal set; }
     }
 
     /// <summary>The pointer, set by the host through Engine.Press, Move and Release.</summary>
