@@ -29,6 +29,16 @@ public class StepTests : SceneTest
         Engine.Run(seconds);
     }
 
+    /// <summary>The last contact of a step: the drag stops, and a second later the next step shows.</summary>
+    static void LastContact(Dragable2 drag, GameObject next)
+    {
+        Rub(drag.gameObject, Vector3.zero, 1);
+        Assert.False(drag.check2);
+        Engine.Release();
+        Engine.Run(1.02f);
+        Assert.True(next.activeSelf);
+    }
+
     static GameObject Hair()
     {
         var hair = Make("Toc", tag: "Toc");
@@ -136,12 +146,9 @@ public class StepTests : SceneTest
         Rub(drag.gameObject, Vector3.zero, 5);
         Assert.NotNull(GameObject.Find("Piece(Clone)"));
         Assert.True(drag.check2 && strands.activeSelf);
-        Rub(drag.gameObject, Vector3.zero, 1);
+        LastContact(drag, next);
         Assert.Same(scissors.tocMoi, hair.sprite);
-        Assert.False(strands.activeSelf || drag.check2);
-        Engine.Release();
-        Engine.Run(1.02f);
-        Assert.True(next.activeSelf);
+        Assert.False(strands.activeSelf);
     }
 
     [Fact]
@@ -154,11 +161,7 @@ public class StepTests : SceneTest
         Rub(drag.gameObject, Vector3.zero, 9);
         Assert.InRange(beard.color.a, 0.09f, 0.11f);
         Assert.True(drag.check2);
-        Rub(drag.gameObject, Vector3.zero, 1);
-        Assert.False(drag.check2);
-        Engine.Release();
-        Engine.Run(1.02f);
-        Assert.True(next.activeSelf);
+        LastContact(drag, next);
     }
 
     [Fact]
@@ -171,11 +174,7 @@ public class StepTests : SceneTest
         Rub(drag.gameObject, Vector3.zero, 4);
         Assert.InRange(marks[1].color.a, 0.005f, 0.015f);
         Assert.True(drag.check2);
-        Rub(drag.gameObject, Vector3.zero, 1);
-        Assert.False(drag.check2);
-        Engine.Release();
-        Engine.Run(1.02f);
-        Assert.True(next.activeSelf);
+        LastContact(drag, next);
     }
 
     [Fact]

@@ -83,13 +83,10 @@ namespace UnityEngine
         static object Remap(object value, Dictionary<Object, Object> map)
         {
             if (value is Object o && map.TryGetValue(o, out var mapped)) return mapped;
-            if (value is Array a && (a.GetType().GetElementType().IsSubclassOf(typeof(Object))))
-            {
-                var n = (Array)a.Clone();
-                for (int i = 0; i < n.Length; i++) n.SetValue(Remap(n.GetValue(i), map), i);
-                return n;
-            }
-            return value is Array arr ? arr.Clone() : value;
+            if (!(value is Array a)) return value;
+            var n = (Array)a.Clone();
+            for (int i = 0; i < n.Length; i++) n.SetValue(Remap(n.GetValue(i), map), i);
+            return n;
         }
     }
 
@@ -202,7 +199,7 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
         public Quaternion rotation = Quaternion.identity;
 
-        public Transform parent { get { return parentValue; } set { SetParent(value); } }
+        public Transform parent { get { return parentValue; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         public Vector3 lossyScale { get { return parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale); } }
@@ -219,7 +216,6 @@ namespace UnityEngine
             }
         }
 
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             bool was = gameObject.running;
