@@ -2,7 +2,8 @@
 // MoveTo (world position), ScaleTo (local scale) and RotateTo (Euler degrees) with "time"
 // (0 jumps at once), "easetype" (linear, easeInBack, easeOutBounce) and "oncomplete". The value
 // changes frame by frame from where the object stands when the tween begins and ends on the target.
-// A new tween of the same kind on an object takes over from the one running there.
+// A new tween of the same kind on an object takes over from the one running there, unless its
+// target, time, easetype and oncomplete equal that one's: then the running tween goes on.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -30,14 +31,19 @@ public class iTween : MonoBehaviour
 
     static void Launch(GameObject target, string kind, Hashtable args)
     {
+        var to = (Vector3)args[kind];
+        float time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1;
+        var ease = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
+        var oncomplete = args["oncomplete"] as string;
         foreach (var old in target.GetComponents<iTween>())
-            if (old.kind == kind) { old.stopped = true; Destroy(old); }
+        {
+            if (old.kind != kind || old.stopped) continue;
+            if (old.to == to && old.time == time && old.ease == ease && old.oncomplete == oncomplete) return;
+            old.stopped = true;
+            Destroy(old);
+        }
         var tween = target.AddComponent<iTween>();
-        tween.kind = kind;
-        tween.to = (Vector3)args[kind];
-        tween.time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1;
-        tween.ease = args.ContainsKey("easetype") ? (EaseType)args["easetype"] : EaseType.linear;
-        tween.oncomplete = args["oncomplete"] as string;
+        tween.kind = kind; tween.to = to; tween.time = time; tween.ease = ease; tween.oncomplete = oncomplete;
         if (tween.time <= 0) tween.Finish();
     }
 

@@ -92,12 +92,18 @@ public class DragTests : SceneTest
     }
 
     [Fact]
-    public void Dragable1_OnceCheck2IsFalse_ATapLeavesNoCopyShown()
+    public void Dragable1_OnceCheck2IsFalse_TheCopyGlidesHomeAndHides_ATapLeavesNoCopyShown()
     {
         var drag = Item(out var copy);
         Engine.Frame();
+        Engine.Press(At(drag.gameObject));
+        Engine.Move(At(0.5f, 0.5f));
         drag.check2 = false;
-        Engine.Run(1.1f);
+        Engine.Run(0.52f);
+        Assert.False(copy.activeSelf);
+        Assert.Equal(new Vector3(2, 1), copy.transform.position);
+        Engine.Release();
+        Engine.Run(0.6f);
         Assert.False(drag.enabled);
         Tap(drag.gameObject);
         Engine.Run(0.52f);
