@@ -66,6 +66,8 @@ public class Dragable1 : MonoBehaviour {
 			// posStart is this object's position, so gameObjectMove glides back onto this object,
 			// not where it last rested.
 			posStart = transform.position;
+			// A press during the glide back cancels the pending DelayTime, which would hide the copy.
+			StopAllCoroutines();
 			gameObjectMove.SetActive(true);
 			transform.GetChild(0).gameObject.SetActive(false);
             if (banTayNext != null)

@@ -9,6 +9,8 @@ public class Dragable3 : MonoBehaviour {
     /// </summary>
     public bool check;
     Vector3 posStart;
+    // True from release until currentBanTay reappears, so a press during the glide keeps posStart.
+    bool isReturning;
     public GameObject banTayNext;
     public GameObject currentBanTay;
     private float distance = 10;
@@ -52,7 +54,12 @@ public class Dragable3 : MonoBehaviour {
                 AudioManager.audioManager.PlaySingle(audioClip, false);
             }
             check = true;
-            posStart = transform.position;
+            if (!isReturning)
+            {
+                posStart = transform.position;
+            }
+            // A new drag cancels the pending DelayTime, so currentBanTay stays hidden until its release.
+            StopAllCoroutines();
 
             banTayNext.SetActive(true);
             if(currentBanTay != null)
@@ -85,6 +92,7 @@ public class Dragable3 : MonoBehaviour {
                 AudioManager.audioManager.PlaySingle(audioClip1, false);
             }
             check = false;
+            isReturning = true;
             // The 0.5 s glide matches the DelayTime wait, so currentBanTay reappears as the item
             // arrives.
             iTween.MoveTo(transform.gameObject, iTween.Hash("position", posStart, "time", 0.5f, "easetype", iTween.EaseType.linear));
@@ -98,6 +106,7 @@ public class Dragable3 : MonoBehaviour {
     IEnumerator DelayTime()
     {
         yield return new WaitForSeconds(0.5f);
+        isReturning = false;
         if(currentBanTay != null)
         {
             currentBanTay.gameObject.SetActive(true);

@@ -185,10 +185,10 @@ public class DrawnFinal : MonoBehaviour {
             int upx = (int)(inputPosa.x * 100) + eraseTex.width / 2 - (int)(sizeBrush) / 2;
             int upy = (int)(inputPosa.y * 100) + eraseTex.height / 2 - (int)(sizeBrush) / 2;
 
-            // Limits the stamp to the room left before the right and top edges; a negative upx or
-            // upy is not limited here.
-            int uppx = Mathf.Clamp(muc.width, 0, eraseTex.width - upx);
-            int uppy = Mathf.Clamp(muc.height, 0, eraseTex.height - upy);
+            // Limits the stamp to the room left before the right and top edges, and to twice the
+            // room before the left and bottom edges, so the block centred on the cursor fits.
+            int uppx = Mathf.Clamp(muc.width, 0, Mathf.Min(eraseTex.width - upx, 2 * upx));
+            int uppy = Mathf.Clamp(muc.height, 0, Mathf.Min(eraseTex.height - upy, 2 * upy));
             Debug.Log(uppx + "," + uppy);
 
             Color[] at = muc.GetPixels(0, 0, uppx, uppy);
@@ -408,8 +408,10 @@ public class DrawnFinal : MonoBehaviour {
                     checkClear1 = true;
                     actionNext1.SetActive(true);
                     currentObject1.SetActive(false);
-                    var para = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
-                    Destroy(para, 5f);
+                    if (effect != null) {
+                        var para = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+                        Destroy(para, 5f);
+                    }
                     Debug.Log("Solvania");
                 }
             }
@@ -508,8 +510,7 @@ public class DrawnFinal : MonoBehaviour {
     }
 
     /// <summary>
-    /// A zero vector gives NaN components. This happens when from equals to, for example at the
-    /// start of each stroke.
+    /// A zero vector gives NaN components, so NearestPointStrict does not pass it one.
     /// </summary>
     static Vector2 Normalize(Vector2 p) {
         float magnitude = p.magnitude;
@@ -525,6 +526,10 @@ public class DrawnFinal : MonoBehaviour {
 
     static Vector2 NearestPointStrict(Vector2 lineStart, Vector2 lineEnd, Vector2 point) {
         Vector2 fullDirection = lineEnd - lineStart;
+        // A still pointer (from equals to) touches only around that one point.
+        if (fullDirection.sqrMagnitude == 0) {
+            return lineStart;
+        }
         Vector2 lineDirection = Normalize(fullDirection);
         // lineDirection is unit length, so the divisor is 1; the projection is clamped to the
         // segment length.

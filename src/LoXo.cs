@@ -9,6 +9,7 @@ public class LoXo : MonoBehaviour
 {
     public GameObject moveBackGround;
     static int dem;
+    bool check;
     public AudioClip audioClip; 
 	// Use this for initialization
 	void Start ()
@@ -23,8 +24,12 @@ public class LoXo : MonoBehaviour
 	}
     private void OnMouseDown()
     {
-        // No guard, so repeated taps run the coroutine again and add to the count.
-        StartCoroutine(DelayTime());
+        // check keeps repeated taps from opening and counting the same item again.
+        if (!check)
+        {
+            check = true;
+            StartCoroutine(DelayTime());
+        }
     }
     IEnumerator DelayTime()
     {
@@ -35,7 +40,7 @@ public class LoXo : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         transform.GetChild(1).gameObject.SetActive(true);
         dem++;
-        // Exact equality, so the background is enabled only once, on the fifth tap.
+        // Exact equality, so the background is enabled only once, on the fifth opened item.
         if(dem == 5)
         {
             moveBackGround.SetActive(true);

@@ -10,6 +10,7 @@ public class VoiHoaSen : MonoBehaviour
 {
     public Dragable2 drag2;
     int dem;
+    bool check;
     public GameObject actionNext;
     public GameObject panel;
     public GameObject bg1;
@@ -41,9 +42,10 @@ public class VoiHoaSen : MonoBehaviour
             col.gameObject.GetComponent<CircleCollider2D>().enabled = false;
             col.gameObject.GetComponent<ParticleSystem>().loop = false;
             // If sttXaPhong is zero or less, the first bubble finishes the step. The box collider
-            // stays on for five more seconds, so later bubbles can start the coroutine again.
-            if (dem >= sttXaPhong)
+            // stays on for five more seconds; check keeps later bubbles from finishing it again.
+            if (dem >= sttXaPhong && !check)
             {
+                check = true;
                 StartCoroutine(DelayTime());
             }
         }
@@ -70,9 +72,9 @@ public class VoiHoaSen : MonoBehaviour
             iTween.MoveTo(nvChinh, iTween.Hash("position", new Vector3(0, -1.82f), "time", 0.01f, "easetype", iTween.EaseType.linear));
             iTween.ScaleTo(nvChinh, iTween.Hash("scale", new Vector3(1, 1), "time", 0.01f, "easetype", iTween.EaseType.linear));
         }
-        // The panel is turned off in the same frame as FadeIn, so the fade-in animation is not
-        // seen.
+        // The panel is turned off once the fade-in has played.
         panel.GetComponent<Animator>().SetTrigger("FadeIn");
+        yield return new WaitForSeconds(1.2f);
         panel.SetActive(false);
     }
 }

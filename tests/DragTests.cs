@@ -85,6 +85,11 @@ public class DragTests : SceneTest
         Assert.Equal(new Vector3(-2, -3), copy.transform.position);
         Assert.Equal(new Vector3(2, 1), drag.transform.position);
         Engine.Release();
+        Engine.Run(0.2f);
+        Engine.Press(At(drag.gameObject));
+        Engine.Run(0.4f);
+        Assert.True(copy.activeSelf);
+        Engine.Release();
         Engine.Run(0.52f);
         Assert.Equal(new Vector3(2, 1), copy.transform.position);
         Assert.False(copy.activeSelf);
@@ -128,6 +133,16 @@ public class DragTests : SceneTest
         Engine.Run(0.52f);
         Assert.Equal(new Vector3(2, 1), tool.transform.position);
         Assert.True(drag.currentBanTay.activeSelf && !drag.banTayNext.activeSelf);
+        Engine.Press(At(tool));
+        Engine.Move(At(-2, -3));
+        Engine.Release();
+        Engine.Run(0.2f);
+        Engine.Press(At(tool));
+        Engine.Run(0.4f);
+        Assert.False(drag.currentBanTay.activeSelf);
+        Engine.Release();
+        Engine.Run(0.52f);
+        Assert.Equal(new Vector3(2, 1), tool.transform.position);
 
         tool.transform.position = new Vector3(4, 4);
         drag.MoveStart();

@@ -52,6 +52,7 @@ public class PaintingTests : SceneTest
         Stroke(-0.3f, 0.3f, 0);
         Assert.Equal(blue, Pixel(draw, 50, 45));
         Assert.Equal(0.002f, Pixel(draw, 50, 90).a, 4);
+        Assert.Equal(0.002f, Pixel(draw, 6, 54).a, 4);
         Assert.False(draw.actionNext.activeSelf);
         for (float y = -0.5f; y < 0.75f; y += 0.15f) Stroke(-0.6f, 0.6f, y);
         Assert.True(draw.actionNext.activeSelf && draw.currentObject == null && !draw.objectVisible.activeSelf);
@@ -77,6 +78,8 @@ public class PaintingTests : SceneTest
         Assert.Equal(red, Pixel(co, 20, 45));
         Assert.Equal(new Color(1, 1, 1, 0.1f), Pixel(co, 70, 45));
         Assert.Equal(Color.white, Pixel(co, 20, 65));
+        Stroke(-4.2f, -4.2f, -0.3f);
+        Assert.Equal(red, Pixel(co, 25, 15));
         Stroke(-0.4f, 0.4f, 0);
         Assert.Equal(red, Pixel(big, 20, 65));
         Assert.Equal(Color.white, Pixel(big, 20, 80));
@@ -99,6 +102,8 @@ public class PaintingTests : SceneTest
         Assert.Equal(new Color(0, 1, 0), Pixel(stamp, 50, 50));
         Assert.Equal(Color.white, Pixel(stamp, 25, 25));
         Assert.Equal(Color.white, Pixel(stamp, 80, 80));
+        Stroke(-4.9f, -4.9f, -0.4f);
+        Assert.Equal(new Color(0, 1, 0), Pixel(stamp, 5, 5));
         Assert.NotEqual(red, sevel.myColor);
         Stroke(1.1f, 1.9f, 0);
         Assert.Equal(red, Pixel(yellow, 50, 45));

@@ -102,23 +102,26 @@ public class StepTests : SceneTest
         shower.bg2 = Make("Bg2");
         shower.nvChinh = nvChinh.gameObject;
         nvChinh.transform.localScale = new Vector3(1.5f, 1.5f);
-        var bubbles = new[] { Make("Bubble1", tag: "XaPhong", x: -1), Make("Bubble2", tag: "XaPhong", x: 1) };
+        var bubbles = new[] { Make("Bubble1", tag: "XaPhong", x: -1), Make("Bubble2", tag: "XaPhong", x: 1), Make("Bubble3", tag: "XaPhong", x: 3) };
         foreach (var b in bubbles) { b.AddComponent<CircleCollider2D>(); b.AddComponent<ParticleSystem>(); }
         Hold(drag, -1, 0, 0.1f);
         Engine.Move(At(1, 1));
         Engine.Run(0.1f);
+        Engine.Move(At(3, 1));
         Engine.Release();
         Assert.False(bubbles[1].GetComponent<CircleCollider2D>().enabled || bubbles[1].GetComponent<ParticleSystem>().loop);
         Engine.Run(4.8f);
         Assert.True(drag.check2);
         Engine.Run(2.2f);
         Assert.False(drag.check2);
-        Assert.Equal("FadeOut", shower.panel.GetComponent<Animator>().triggers[0]);
+        Assert.Equal(new[] { "FadeOut" }, shower.panel.GetComponent<Animator>().triggers);
         Engine.Run(1.5f);
-        Assert.True(next.activeSelf && shower.bg1.activeSelf && !shower.bg2.activeSelf && !shower.panel.activeSelf);
+        Assert.True(next.activeSelf && shower.bg1.activeSelf && !shower.bg2.activeSelf && shower.panel.activeSelf);
         Engine.Run(0.1f);
         Assert.Equal(new Vector3(0, -1.82f), nvChinh.transform.position);
         Assert.Equal(new Vector3(1, 1), nvChinh.transform.localScale);
+        Engine.Run(1.1f);
+        Assert.False(shower.panel.activeSelf);
     }
 
     [Fact]
