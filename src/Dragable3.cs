@@ -58,7 +58,8 @@ public class Dragable3 : MonoBehaviour {
             {
                 posStart = transform.position;
             }
-            // A new drag cancels the pending DelayTime, so currentBanTay stays hidden until its release.
+            // A new drag cancels the pending DelayTime, so currentBanTay stays hidden until its
+            // release.
             StopAllCoroutines();
 
             banTayNext.SetActive(true);

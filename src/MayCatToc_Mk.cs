@@ -39,7 +39,8 @@ public class MayCatToc_Mk : MonoBehaviour
             color1.a -= 0.1f;
             rau.GetComponent<SpriteRenderer>().color = color1;
             // From full alpha this takes about ten contacts. The collider is never disabled, so
-            // check2, already false after the first finish, keeps further contacts from finishing again.
+            // check2, already false after the first finish, keeps further contacts from finishing
+            // again.
             if (color1.a <= 0f && drag2.check2)
             {
                 drag2.check2 = false;
