@@ -119,8 +119,8 @@ public class DrawnFinal : MonoBehaviour {
     public void setCanClear(bool bo) {
         Vector3 inputPos = Camera.main.ScreenToWorldPoint(Input.mousePosition); //position of mouse
         inputPos -= transform.position;
-        int rawFromX = (int)(inputPos.x * 10) + eraseTex.width / 2 - (R) / 2;
-        int rawFromY = (int)(inputPos.y * 10) + eraseTex.height / 2 - (R) / 2;
+        int rawFromX = (int)(inputPos.x * 10) + eraseTex.width / 2 - R / 2;
+        int rawFromY = (int)(inputPos.y * 10) + eraseTex.height / 2 - R / 2;
         from.x = rawFromX;
         from.y = rawFromY;
     }
@@ -129,8 +129,8 @@ public class DrawnFinal : MonoBehaviour {
     public void setCanFill(bool bo) {
         Vector3 inputPos = Camera.main.ScreenToWorldPoint(Input.mousePosition); //position of mouse
         inputPos -= transform.position;
-        int rawFromX = (int)(inputPos.x * 100) + eraseTex.width / 2 - (R) / 2;
-        int rawFromY = (int)(inputPos.y * 100) + eraseTex.height / 2 - (R) / 2;
+        int rawFromX = (int)(inputPos.x * 100) + eraseTex.width / 2 - R / 2;
+        int rawFromY = (int)(inputPos.y * 100) + eraseTex.height / 2 - R / 2;
         from.x = rawFromX;
         from.y = rawFromY;
     }
@@ -182,8 +182,8 @@ public class DrawnFinal : MonoBehaviour {
             inputPosa -= transform.position;
             // Places the stamp at 100 texture pixels per world unit, with the cursor at its
             // centre.
-            int upx = (int)(inputPosa.x * 100) + eraseTex.width / 2 - (int)(sizeBrush) / 2;
-            int upy = (int)(inputPosa.y * 100) + eraseTex.height / 2 - (int)(sizeBrush) / 2;
+            int upx = (int)(inputPosa.x * 100) + eraseTex.width / 2 - (int)sizeBrush / 2;
+            int upy = (int)(inputPosa.y * 100) + eraseTex.height / 2 - (int)sizeBrush / 2;
 
             // Limits the stamp to the room left before the right and top edges, and to twice the
             // room before the left and bottom edges, so the block centred on the cursor fits.
@@ -232,15 +232,14 @@ public class DrawnFinal : MonoBehaviour {
             // kept inside the texture.
             float sizeBrush = mode == MODE.BIGCO ? R * 3 : R;
 
-            int clampYMin = (int)Mathf.Clamp(Mathf.Min(from.y, to.y) - (sizeBrush), 0, eraseTex.height);
-            int clampXMin = (int)Mathf.Clamp(Mathf.Min(from.x, to.x) - (sizeBrush), 0, eraseTex.width);
-            float clampYMax = Mathf.Clamp(Mathf.Max(from.y, to.y) + (sizeBrush), 0, eraseTex.height);
-            float clampXMax = Mathf.Clamp(Mathf.Max(from.x, to.x) + (sizeBrush), 0, eraseTex.width);
+            int clampYMin = (int)Mathf.Clamp(Mathf.Min(from.y, to.y) - sizeBrush, 0, eraseTex.height);
+            int clampXMin = (int)Mathf.Clamp(Mathf.Min(from.x, to.x) - sizeBrush, 0, eraseTex.width);
+            float clampYMax = Mathf.Clamp(Mathf.Max(from.y, to.y) + sizeBrush, 0, eraseTex.height);
+            float clampXMax = Mathf.Clamp(Mathf.Max(from.x, to.x) + sizeBrush, 0, eraseTex.width);
             int width = (int)(clampXMax - clampXMin);
             int height = (int)(clampYMax - clampYMin);
 
 
-            float sizetoy = R * R;
             // BIGCO triples the reach: with R = 30 the limit is 91² = 8281 squared pixels instead
             // of 31² = 961.
             float sizeLimitSqr = (R + 1) * (R + 1);
@@ -272,11 +271,11 @@ public class DrawnFinal : MonoBehaviour {
                         case MODE.TEXT:
                             // TEXT shows coverTex where it has alpha and leaves a nearly
                             // transparent black pixel elsewhere.
-                            if (coverPixels[(h) * width + w].a != 0) {
-                                rawPixels[(h) * width + w] = coverPixels[(h) * width + w];
+                            if (coverPixels[h * width + w].a != 0) {
+                                rawPixels[h * width + w] = coverPixels[h * width + w];
                             }
                             else {
-                                rawPixels[(h) * width + w] = newColor;
+                                rawPixels[h * width + w] = newColor;
                             }
                             break;
                         case MODE.DEL:
@@ -285,9 +284,9 @@ public class DrawnFinal : MonoBehaviour {
                             // reused.
                             sqrDistanceToTouchLine = GaussFalloff(Mathf.Sqrt(sqrDistanceToTouchLine), R);
                             if (!(sqrDistanceToTouchLine > 0)) {
-                                newColor = rawPixels[(h) * width + w];
+                                newColor = rawPixels[h * width + w];
                             }
-                            rawPixels[(h) * width + w] = newColor;
+                            rawPixels[h * width + w] = newColor;
                             break;
 
                         case MODE.YELLOWBOUND:
@@ -296,7 +295,7 @@ public class DrawnFinal : MonoBehaviour {
                             newColor.a = 1f;
                             sqrDistanceToTouchLine = GaussFalloff(Mathf.Sqrt(sqrDistanceToTouchLine), R);
                             if (sqrDistanceToTouchLine > 0) {
-                                if (!ColorDes.Compare(rawPixels[(h) * width + w], myColor)) {
+                                if (!ColorDes.Compare(rawPixels[h * width + w], myColor)) {
                                     // Only at the very edge of the brush, where the weight is
                                     // under 0.05, does a pixel turn yellow, and only if it does
                                     // not already match myColor.
@@ -306,12 +305,12 @@ public class DrawnFinal : MonoBehaviour {
                                 }
                             }
                             else {
-                                newColor = rawPixels[(h) * width + w];
+                                newColor = rawPixels[h * width + w];
                             }
                             // Pixels with alpha 0.1 or less are never painted, so colour stays
                             // inside the visible shape.
-                            if (rawPixels[(h) * width + w].a > 0.1f) {
-                                rawPixels[(h) * width + w] = newColor;
+                            if (rawPixels[h * width + w].a > 0.1f) {
+                                rawPixels[h * width + w] = newColor;
                             }
                             break;
 
@@ -321,7 +320,7 @@ public class DrawnFinal : MonoBehaviour {
                             newColor.a = 1f;
                             sqrDistanceToTouchLine = GaussFalloff(Mathf.Sqrt(sqrDistanceToTouchLine), R);
                             if (sqrDistanceToTouchLine > 0) {
-                                if (!ColorDes.Compare(rawPixels[(h) * width + w], myColor)) {
+                                if (!ColorDes.Compare(rawPixels[h * width + w], myColor)) {
                                     // Two lighter, more transparent rings towards the edge; the
                                     // 0.3 ring overwrites the 0.8 ring.
                                     if (sqrDistanceToTouchLine < 0.8f) {
@@ -342,10 +341,10 @@ public class DrawnFinal : MonoBehaviour {
                                 }
                             }
                             else {
-                                newColor = rawPixels[(h) * width + w];
+                                newColor = rawPixels[h * width + w];
                             }
-                            if (rawPixels[(h) * width + w].a > 0.1f) {
-                                rawPixels[(h) * width + w] = newColor;
+                            if (rawPixels[h * width + w].a > 0.1f) {
+                                rawPixels[h * width + w] = newColor;
                             }
                             break;
 
@@ -354,10 +353,10 @@ public class DrawnFinal : MonoBehaviour {
                             newColor.a = 1;
                             sqrDistanceToTouchLine = GaussFalloff(Mathf.Sqrt(sqrDistanceToTouchLine), R);
                             if (!(sqrDistanceToTouchLine > 0)) {
-                                newColor = rawPixels[(h) * width + w];
+                                newColor = rawPixels[h * width + w];
                             }
-                            if (rawPixels[(h) * width + w].a > 0.1f) {
-                                rawPixels[(h) * width + w] = newColor;
+                            if (rawPixels[h * width + w].a > 0.1f) {
+                                rawPixels[h * width + w] = newColor;
                             }
                             break;
                     }
@@ -486,7 +485,7 @@ public class DrawnFinal : MonoBehaviour {
         }
         // If no sampled cover pixel is opaque this is 0/0 = NaN, and NaN > 0.1 is false, so it
         // counts as filled.
-        float x = ((float)countFalse / (float)countTrue);
+        float x = (float)countFalse / countTrue;
         if (x > 0.1f) {
             isFill = false;
             return false;
@@ -514,7 +513,7 @@ public class DrawnFinal : MonoBehaviour {
     /// </summary>
     static Vector2 Normalize(Vector2 p) {
         float magnitude = p.magnitude;
-        return (p / magnitude);
+        return p / magnitude;
     }
 
     static float GaussFalloff(float distance, float inRadius) {
