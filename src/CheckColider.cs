@@ -42,7 +42,7 @@ public class CheckColider : MonoBehaviour
     }
     IEnumerator DelayTime()
     {
-        GameObject effectClone2 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+        GameObject effectClone2 = Instantiate(effect, Vector3.zero, Quaternion.identity) as GameObject;
         Destroy(effectClone2, 5);
         GameObject.Find("NvChinh").GetComponent<Animator>().SetTrigger("Cuoi");
         iTween.MoveTo(transform.parent.gameObject, iTween.Hash("position", new Vector3(2.9f, -6f), "time", 1f, "easetype", iTween.EaseType.easeInBack));

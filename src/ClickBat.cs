@@ -34,7 +34,7 @@ public class ClickBat : MonoBehaviour
         bat.SetActive(false);
         actionNext.SetActive(true);
         nuoc.SetActive(true);
-        GameObject effectClone2 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+        GameObject effectClone2 = Instantiate(effect, Vector3.zero, Quaternion.identity) as GameObject;
         Destroy(effectClone2, 5);
     }
 }

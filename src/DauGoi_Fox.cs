@@ -41,7 +41,7 @@ public class DauGoi_Fox : MonoBehaviour
     }
     IEnumerator DelayTime()
     {
-        GameObject effectClone2 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+        GameObject effectClone2 = Instantiate(effect, Vector3.zero, Quaternion.identity) as GameObject;
         Destroy(effectClone2, 5);
         // Needs an object named "NvChinh" with an Animator in the scene.
         GameObject.Find("NvChinh").GetComponent<Animator>().SetTrigger("Cuoi");

@@ -38,7 +38,7 @@ public class DauGoi_Zebra : MonoBehaviour
     }
     IEnumerator DelayTime()
     {
-        GameObject effectClone2 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+        GameObject effectClone2 = Instantiate(effect, Vector3.zero, Quaternion.identity) as GameObject;
         Destroy(effectClone2, 5f);
         GameObject.Find("NvChinh").GetComponent<Animator>().SetTrigger("Cuoi");
         iTween.MoveTo(this.transform.parent.gameObject, iTween.Hash("position", new Vector3(2.9f, -6.0f), "time", 1f, "easetype", iTween.EaseType.easeInBack));

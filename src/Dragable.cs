@@ -105,7 +105,7 @@ public class Dragable : MonoBehaviour {
     public void MoveBack()
     {
         iTween.MoveTo(transform.gameObject, iTween.Hash("position", posStart, "time", 0.5f, "easetype", iTween.EaseType.linear));
-        iTween.RotateTo(transform.gameObject, iTween.Hash("rotation", new Vector3(0, 0, 0), "time", 0.1f, "easetype", iTween.EaseType.linear));
+        iTween.RotateTo(transform.gameObject, iTween.Hash("rotation", Vector3.zero, "time", 0.1f, "easetype", iTween.EaseType.linear));
         banTayNext.SetActive(false);
     }
 

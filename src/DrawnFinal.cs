@@ -383,7 +383,7 @@ public class DrawnFinal : MonoBehaviour {
                     Destroy(currentObject);
                 }
                 if (effect != null) {
-                    var para = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+                    var para = Instantiate(effect, Vector3.zero, Quaternion.identity) as GameObject;
                     Destroy(para, 5f);
                 }
                 if (actionNext != null) {
@@ -408,7 +408,7 @@ public class DrawnFinal : MonoBehaviour {
                     actionNext1.SetActive(true);
                     currentObject1.SetActive(false);
                     if (effect != null) {
-                        var para = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+                        var para = Instantiate(effect, Vector3.zero, Quaternion.identity) as GameObject;
                         Destroy(para, 5f);
                     }
                     Debug.Log("Solvania");

@@ -43,7 +43,7 @@ public class DuaMongTay : MonoBehaviour
     }
     IEnumerator DelayTime()
     {
-        GameObject effectClone2 = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+        GameObject effectClone2 = Instantiate(effect, Vector3.zero, Quaternion.identity) as GameObject;
         Destroy(effectClone2, 5);
         iTween.MoveTo(transform.parent.gameObject, iTween.Hash("position", new Vector3(2.9f, -6f), "time", 1f, "easetype", iTween.EaseType.easeInBack));
         yield return new WaitForSeconds(1f);

@@ -53,7 +53,7 @@ public class KeoCatToc : MonoBehaviour
     }
     IEnumerator DelayTime()
     {
-        GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+        GameObject effectClone = Instantiate(effect, Vector3.zero, Quaternion.identity) as GameObject;
         Destroy(effectClone, 5);
         GameObject.Find("NvChinh").GetComponent<Animator>().SetTrigger("Cuoi");
         // The tool's parent slides off to (2.9, -6) over one second, matching the one-second wait

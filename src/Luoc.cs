@@ -53,7 +53,7 @@ public class Luoc : MonoBehaviour
     }
     IEnumerator DelayTime()
     {
-        GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+        GameObject effectClone = Instantiate(effect, Vector3.zero, Quaternion.identity) as GameObject;
         Destroy(effectClone, 5);
         GameObject.Find("NvChinh").GetComponent<Animator>().SetTrigger("Cuoi");
         iTween.MoveTo(transform.parent.gameObject, iTween.Hash("position", new Vector3(2.9f, -6.0f), "time", 1f, "easetype", iTween.EaseType.easeInBack));

@@ -24,12 +24,12 @@ public class ManagerNvNoi : MonoBehaviour {
     /// hands over to actionNext.
     /// </summary>
     IEnumerator DelayTime() {
-        gameObject.transform.localScale = new Vector3(0, 0);
+        gameObject.transform.localScale = Vector3.zero;
         iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(1, 1), "time", 0.5f, "easetype", iTween.EaseType.linear));
         yield return new WaitForSeconds(0.5f);
         AudioManager.audioManager.PlaySingle(audioClip, false);
         yield return new WaitForSeconds(timeSound);
-        iTween.ScaleTo(gameObject, iTween.Hash("scale", new Vector3(0, 0), "time", 0.5f, "easetype", iTween.EaseType.linear));
+        iTween.ScaleTo(gameObject, iTween.Hash("scale", Vector3.zero, "time", 0.5f, "easetype", iTween.EaseType.linear));
         yield return new WaitForSeconds(0.5f);
         actionNext.SetActive(true);
         popUpNv.SetActive(false);

@@ -55,7 +55,7 @@ public class VoiHoaSen : MonoBehaviour
         // The five-second delay lets the stopped particle loops die away before the scene changes.
         yield return new WaitForSeconds(5f);
         transform.GetComponent<BoxCollider2D>().enabled = false;
-        GameObject effectClone = Instantiate(effect, new Vector3(0, 0), Quaternion.identity) as GameObject;
+        GameObject effectClone = Instantiate(effect, Vector3.zero, Quaternion.identity) as GameObject;
         Destroy(effectClone, 5);
         GameObject.Find("NvChinh").GetComponent<Animator>().SetTrigger("Cuoi");
         drag2.check2 = false;
