@@ -24,7 +24,7 @@ public class InstanceHoaQua : MonoBehaviour
         {
            
             // Integer Random.Range excludes the upper bound, so x is one of -3 to 2.
-            GameObject quaTao = Instantiate(listHoaQua[Random.Range(0, listHoaQua.Length)], new Vector3(Random.Range(-3,3), -3), Quaternion.identity) as GameObject;
+            Instantiate(listHoaQua[Random.Range(0, listHoaQua.Length)], new Vector3(Random.Range(-3,3), -3), Quaternion.identity);
             yield return new WaitForSeconds(1);
         }
     }
