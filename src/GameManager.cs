@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 
 public class GameManager : MonoBehaviour {
 	private static string BANNERID = "ca-app-pub-0000000000000000/0000000000";
-	private static string INTERSTITITALID = "ca-app-pub-0000000000000000/0000000001";
+	private static string INTERSTITIALID = "ca-app-pub-0000000000000000/0000000001";
 
   private static BannerView bannerView;
 	private static AdRequest request;
@@ -48,7 +48,7 @@ public class GameManager : MonoBehaviour {
             bannerView.LoadAd(request);
 
             // Create an interstitial.
-            interstitial = new InterstitialAd(INTERSTITITALID);
+            interstitial = new InterstitialAd(INTERSTITIALID);
 
             // Create an empty ad request.
             AdRequest request1 = new AdRequest.Builder().Build();
@@ -111,7 +111,7 @@ public class GameManager : MonoBehaviour {
 		if (interstitial.IsLoaded())
 		{
 			interstitial.Show();
-			interstitial = new InterstitialAd(INTERSTITITALID);
+			interstitial = new InterstitialAd(INTERSTITIALID);
 			AdRequest request1 = new AdRequest.Builder().Build();
 			// Load the interstitial with the request.
 			interstitial.LoadAd(request1);
