@@ -98,7 +98,7 @@ public class DrawnFinal : MonoBehaviour {
 
 
         // Runs every 0.05 s; it only changes myColor in SEVEL mode.
-        InvokeRepeating("changemMaiCo", 0.05f, 0.05f);
+        InvokeRepeating("changeRandomColor", 0.05f, 0.05f);
         Debug.Log("Color:" + eraseTex.GetPixel(0, 0));
     }
 
@@ -172,18 +172,18 @@ public class DrawnFinal : MonoBehaviour {
 
         if (mode == MODE.ADDTEXT) {
             float sizeBrush = 1;
-            Vector3 inputPosa;
+            Vector3 inputPos;
             if (pen == null) {
-                inputPosa = Camera.main.ScreenToWorldPoint(Input.mousePosition); //position of mouse
+                inputPos = Camera.main.ScreenToWorldPoint(Input.mousePosition); //position of mouse
             }
             else {
-                inputPosa = pen.transform.position;
+                inputPos = pen.transform.position;
             }
-            inputPosa -= transform.position;
+            inputPos -= transform.position;
             // Places the stamp at 100 texture pixels per world unit, with the cursor at its
             // centre.
-            int upx = (int)(inputPosa.x * 100) + eraseTex.width / 2 - (int)sizeBrush / 2;
-            int upy = (int)(inputPosa.y * 100) + eraseTex.height / 2 - (int)sizeBrush / 2;
+            int upx = (int)(inputPos.x * 100) + eraseTex.width / 2 - (int)sizeBrush / 2;
+            int upy = (int)(inputPos.y * 100) + eraseTex.height / 2 - (int)sizeBrush / 2;
 
             // Limits the stamp to the room left before the right and top edges, and to twice the
             // room before the left and bottom edges, so the block centred on the cursor fits.
@@ -191,17 +191,17 @@ public class DrawnFinal : MonoBehaviour {
             int uppy = Mathf.Clamp(muc.height, 0, Mathf.Min(eraseTex.height - upy, 2 * upy));
             Debug.Log(uppx + "," + uppy);
 
-            Color[] at = muc.GetPixels(0, 0, uppx, uppy);
-            Color[] sat = eraseTex.GetPixels(upx - uppx / 2, upy - uppy / 2, uppx, uppy);
+            Color[] stampPixels = muc.GetPixels(0, 0, uppx, uppy);
+            Color[] underPixels = eraseTex.GetPixels(upx - uppx / 2, upy - uppy / 2, uppx, uppy);
 
             // Fully transparent stamp pixels keep what was underneath, so only the visible part is
             // drawn.
-            for (int i = 0; i < at.Length; i++) {
-                if (at[i].a == 0) {
-                    at[i] = sat[i];
+            for (int i = 0; i < stampPixels.Length; i++) {
+                if (stampPixels[i].a == 0) {
+                    stampPixels[i] = underPixels[i];
                 }
             }
-            eraseTex.SetPixels(upx - uppx / 2, upy - uppy / 2, uppx, uppy, at);
+            eraseTex.SetPixels(upx - uppx / 2, upy - uppy / 2, uppx, uppy, stampPixels);
             eraseTex.Apply();
         }
         else {
@@ -422,7 +422,7 @@ public class DrawnFinal : MonoBehaviour {
     }
 
 
-    void changemMaiCo() {
+    void changeRandomColor() {
         if (mode == MODE.SEVEL) {
             myColor = new Color(Random.Range(0f, 1f), Random.Range(0f, 1f), Random.Range(0f, 1f), 1);
         }
